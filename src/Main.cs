@@ -1,0 +1,305 @@
+namespace KalimbaScore {
+    using Microsoft.Xna.Framework;
+    using Microsoft.Xna.Framework.Audio;
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public class PageInfo {
+        public int Row;
+        public int Bar;
+
+        public PageInfo(int StartRow, int StartBar) {
+            this.Row = StartRow;
+            this.Bar = StartBar;
+        }
+    }
+
+    internal static class Program {
+        [STAThread]
+        private static void Main() {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Main());
+        }
+    }
+
+    internal class Sound {
+        private SoundEffect soundEffect = null;
+        private List<SoundEffectInstanceFGHB> SoundEffectInstances = new List<SoundEffectInstanceFGHB>();
+        private readonly object LockInstanceList = new object();
+
+        public Sound(string fileName) {
+            if ((fileName != "") && (File.Exists(fileName))) {
+                int SampleRate;
+                int Channel;
+                byte[] Buffer;
+                int Size;
+                // The reads below follow the canonical WAV layout: the RIFF id, RIFF size, "WAVE"
+                // tag and "fmt " id are skipped, then the fifth value read is the fmt chunk
+                // length.
+                BinaryReader Reader = new BinaryReader(TitleContainer.OpenStream(fileName));
+                Reader.ReadInt32();
+                Reader.ReadInt32();
+                Reader.ReadInt32();
+                Reader.ReadInt32();
+                int Bits = Reader.ReadInt32();
+                Reader.ReadInt16();
+                Channel = Reader.ReadInt16();
+                SampleRate = Reader.ReadInt32();
+                Reader.ReadInt32();
+                Reader.ReadInt16();
+                Reader.ReadInt16();
+                // An fmt chunk length of 18 carries a two-byte extra-size field plus that many
+                // bytes, which must be skipped before the data chunk header.
+                if (Bits == 18) {
+                    int ExtraSize = Reader.ReadInt16();
+                    Reader.ReadBytes(ExtraSize);
+                }
+                // This skips the data chunk id, then reads its byte count. Any chunk between fmt
+                // and data would be read as if it were data.
+                Reader.ReadInt32();
+                Size = Reader.ReadInt32();
+                Buffer = Reader.ReadBytes(Size);
+                try {
+                    // If the sample cannot be decoded, soundEffect stays null and Play adds no
+                    // instance and plays nothing.
+                    soundEffect = new SoundEffect(Buffer, SampleRate, (AudioChannels)Channel);
+                } catch (Exception) {
+                }
+            }
+        }
+
+        ~Sound() {
+            bool Empty = false;
+            StopFast();
+            // This waits until every playing thread has removed its instance. StopFast makes that
+            // happen within about 0.1 s per note.
+            while (!Empty) {
+                lock (LockInstanceList) {
+                    Empty = SoundEffectInstances.Count == 0;
+                }
+                Thread.Sleep(10);
+            }
+            if (soundEffect != null) {
+                soundEffect.Dispose();
+                soundEffect = null;
+            }
+        }
+
+        public void Dispose() {
+            bool Empty = false;
+            StopFast();
+            while (!Empty) {
+                lock (LockInstanceList) {
+                    Empty = SoundEffectInstances.Count == 0;
+                }
+                Thread.Sleep(10);
+            }
+            if (soundEffect != null) {
+                soundEffect.Dispose();
+                soundEffect = null;
+            }
+        }
+
+        public static int GetVolume() {
+            return (int)(SoundEffect.MasterVolume * 100);
+        }
+
+        public int NumberOfInstances() {
+            return SoundEffectInstances.Count;
+        }
+
+        public void Play(float Volume, float Pan, float Pitch, Envelope EG ) {
+            Thread Th = new Thread(() => {
+                bool Created = false;
+                bool Flag = false;
+                int Index,Step,Stage;
+                double Interval = 10;
+                double VS = 0;
+                double E1 = 0;
+                double E2 = 0;
+                double E3 = 0;
+                double LV1 = 0;
+                double LV2 = 0;
+                double LV3 = 0;
+                double FV = 1;
+                double SV = 1;
+                SoundEffectInstanceFGHB Instance = new SoundEffectInstanceFGHB(soundEffect);
+                if (soundEffect != null) {
+                    lock (LockInstanceList) {
+                        SoundEffectInstances.Add(Instance);
+                    }
+                    LV1 = Volume * ((float)EG.L1 / (float)100);
+                    LV2 = Volume * ((float)EG.L2 / (float)100);
+                    LV3 = Volume * ((float)EG.L3 / (float)100);
+                    if (EG.T1 > 0) {
+                        // This is the per-step rise from 0 to LV1 over T1*2 steps. For example,
+                        // Volume 1, L1 100 and T1 10 give 1/20 = 0.05 per step, reaching 1.0 at
+                        // step 20.
+                        E1 = LV1 / (float)(EG.T1 * 2);
+                    } else {
+                        E1 = 0;
+                    }
+                    if (EG.T2 > EG.T1) {
+                        E2 = (LV2 - LV1) / (float)((EG.T2 - EG.T1) * 2);
+                    } else {
+                        E2 = 0;
+                    }
+                    if (EG.T3 > EG.T2) {
+                        E3 = (LV3 - LV2) / (float)((EG.T3 - EG.T2) * 2);
+                    } else {
+                        E3 = 0;
+                    }
+                    // With no attack time the note starts directly at the first level; otherwise
+                    // it starts silent.
+                    SV = 0;
+                    if (EG.T1 == 0) {
+                        SV = LV1;
+                    }
+                    // The envelope runs in steps of 1/200 of the sample length. For example, a
+                    // 2000 ms sample gives 10 ms per step, and T values count half-steps because
+                    // each stage boundary is at step T*2.
+                    Interval = soundEffect.Duration.TotalMilliseconds / 200;
+                    Instance.SND.Volume = (float)SV;
+                    Instance.SND.Pan = Pan;
+                    Instance.SND.Pitch = Pitch;
+                    Instance.SND.Play();
+                    FV = SV;
+                    VS = E1;
+                    Step = 0;
+                    Stage = 1;
+                    while (Instance.SND.State == SoundState.Playing) {
+                        Flag = false;
+                        // StopFast is checked second, so it overrides a normal Stop set on the
+                        // same instance.
+                        if (Instance.Stop) {
+                            Stage = 5;
+                        }
+                        if (Instance.StopFast) {
+                            Stage = 6;
+                        }
+                        // On flagged steps FV is set or held rather than incremented, so each
+                        // stage lands exactly on its target level without a rounding drift.
+                        if (Step == 1) {
+                            Flag = true;
+                        }
+                        // Stage checks compare Step for equality. A stage whose time is not later
+                        // than the previous one keeps a zero slope and its switch step is already
+                        // past, so the envelope stays in the earlier stage.
+                        if ((Step == EG.T1 * 2) && (Stage == 1)) {
+                            FV = LV1;
+                            VS = E2;
+                            Stage = 2;
+                            Flag = true;
+                        }
+                        if ((Step == EG.T2 * 2) && (Stage == 2)) {
+                            FV = LV2;
+                            VS = E3;
+                            Stage = 3;
+                            Flag = true;
+                        }
+                        if ((Step == EG.T3 * 2) && (Stage == 3)) {
+                            FV = LV3;
+                            VS = 0;
+                            Stage = 4;
+                            Flag = true;
+                        }
+                        // A normal release drops 0.01 every 5 ms, so a full-volume note fades in
+                        // about 0.5 s. A fast release at 1 ms per step takes about 0.1 s plus
+                        // sleep overhead.
+                        if (Stage == 5) {
+                            VS = -0.01f;
+                            Interval = 5;
+                        }
+                        if (Stage == 6) {
+                            VS = -0.01f;
+                            Interval = 1;
+                        }
+                        if (!Flag) {
+                            FV = FV + VS;
+                        }
+                        Thread.Sleep((int)Math.Round(Interval));
+                        if (FV < 0) {
+                            FV = 0;
+                        }
+                        if (FV > 1) {
+                            FV = 1;
+                        }
+                        Instance.SND.Volume = (float)FV;
+                        Step++;
+                        // Once sustain or release reaches silence, the instance is stopped, which
+                        // ends this loop.
+                        if (Stage > 3 && FV == 0 && Instance.SND.State != SoundState.Stopped) {
+                            Instance.SND.Stop();
+                        }
+                    }
+                    Instance.SND.Dispose();
+                    Instance.SND = null;
+                    Instance.Ready = true;
+                    Index = 0;
+                    Created = false;
+                    // This removes the first instance marked Ready, which may belong to another
+                    // thread. Each finishing thread removes exactly one, so the list count still
+                    // falls to zero once all threads have finished.
+                    lock (LockInstanceList) {
+                        while (!Created && Index < SoundEffectInstances.Count) {
+                            if (SoundEffectInstances[Index].Ready) {
+                                SoundEffectInstances.RemoveAt(Index);
+                                Created = true;
+                            }
+                            Index++;
+                        }
+                    }
+                }
+            });
+            Th.Start();
+        }
+
+        public static void SetVolume(int vol) {
+            SoundEffect.MasterVolume = (float)vol / 100;
+        }
+
+        /// <summary>
+        /// Only instances already in the list are flagged. A note whose thread has not yet added
+        /// its instance keeps playing.
+        /// </summary>
+        public void Stop() {
+            lock (LockInstanceList) {
+                for (int i = 0; i < SoundEffectInstances.Count; i++) {
+                    SoundEffectInstances[i].Stop = true;
+                }
+            }
+        }
+
+        public void StopFast() {
+            lock (LockInstanceList) {
+                for (int i = 0; i < SoundEffectInstances.Count; i++) {
+                    SoundEffectInstances[i].StopFast = true;
+                }
+            }
+        }
+    }
+
+    public class SoundEffectInstanceFGHB {
+        public SoundEffectInstance SND = null;
+        public bool Ready = false;
+        public bool Stop = false;
+        public bool StopFast = false;
+
+        // Constructor
+        public SoundEffectInstanceFGHB(SoundEffect SE) {
+            if (SE != null) {
+                SND = SE.CreateInstance();
+            }
+        }
+
+        // Method
+        public void Dispose() {
+            SND.Dispose();
+        }
+    }
+}
