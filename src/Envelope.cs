@@ -1,5 +1,3 @@
-using Microsoft.Xna.Framework.Media;
-
 namespace KalimbaScore
 {
     public class Envelope

@@ -27,6 +27,165 @@ namespace KalimbaScore {
         }
     }
 
+    public partial class Main : Form {
+        /// <summary>
+        /// The notes of each NewForm preset, ascending.
+        /// </summary>
+        private static readonly Dictionary<string, string> Presets = new Dictionary<string, string> {
+            { "7-Cp", "C4 D4 E4 G4 A4 C5 D5" },
+            { "8-D", "D4 E4 F#4 G4 A4 B4 C#5 D5" },
+            { "9-KA9", "C4 D4 E4 F4 G4 A4 B4 C5 D5" },
+            { "10-C", "C4 D4 E4 F4 G4 A4 B4 C5 D5 E5" },
+            { "11-G", "G4 A4 B4 C5 D5 E5 F#5 G5 A5 B5 C6" },
+            { "11-Gp", "G4 A4 B4 D5 E5 G5 A5 B5 D6 E6 G6" },
+            { "15-G", "G3 A3 B3 C4 D4 E4 F#4 G4 A4 B4 C5 D5 E5 F#5 G5" },
+            { "17-C", "C4 D4 E4 F4 G4 A4 B4 C5 D5 E5 F5 G5 A5 B5 C6 D6 E6" },
+            { "17-A", "A3 B3 C#4 D4 E4 F#4 G#4 A4 B4 C#5 D5 E5 F#5 G#5 A5 B5 C#6" },
+            { "17-B", "B3 C#4 D#4 E4 F#4 G#4 A#4 B4 C#5 D#5 E5 F#5 G#5 A#5 B5 C#6 D#6" },
+            { "17-Cm", "C4 D4 Eb4 F4 G4 Ab4 Bb4 C5 D5 Eb5 F5 G5 Ab5 Bb5 C6 D6 Eb6" },
+            { "17-EME", "C4 D4 E4 F4 G#4 A4 B4 C5 D5 E5 F5 G#5 A5 B5 C6 D6 E6" },
+            { "20-C", "G3 A3 B3 C4 D4 E4 F4 G4 A4 B4 C5 D5 E5 F5 G5 A5 B5 C6 D6 E6" },
+            { "21-C", "F3 G3 A3 B3 C4 D4 E4 F4 G4 A4 B4 C5 D5 E5 F5 G5 A5 B5 C6 D6 E6" },
+            { "21-F", "F3 G3 A3 Bb3 C4 D4 E4 F4 G4 A4 Bb4 C5 D5 E5 F5 G5 A5 Bb5 C6 D6 E6" }
+        };
+
+        public Main() {
+            InitializeComponent();
+            Glob.InitNoteLists();
+            Glob.GeneratePitchTables();
+            Glob.LoadOptions();
+            Sound.SetVolume(Glob.PlayingVolume);
+            Glob.Init();
+            ShowScore();
+        }
+
+        private void ShowTitle() {
+            Text = Glob.Reverse(Glob.PrgName);
+            if (Glob.KalimbaScoreFileName != "") {
+                Text += " - " + Path.GetFileName(Glob.KalimbaScoreFileName);
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the grid from Glob: the triplet column, one column per tine and the tie
+        /// column, so that a column's index is the index of its char in a row string.
+        /// </summary>
+        private void ShowScore() {
+            ShowTitle();
+            dgvScore.RowCount = 0;
+            dgvScore.Columns.Clear();
+            dgvScore.Columns.Add("Triplet", "");
+            foreach (string Note in Glob.Notes) {
+                dgvScore.Columns.Add(Note, Note);
+            }
+            dgvScore.Columns.Add("Tie", "Tie");
+            foreach (DataGridViewColumn Column in dgvScore.Columns) {
+                Column.Width = 36;
+                Column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+            dgvScore.RowCount = Glob.ScoreData.Count;
+            ShowShading();
+            dgvScore.ClearSelection();
+        }
+
+        private void ShowShading() {
+            for (int c = 1; c <= Glob.Notes.Count; c++) {
+                dgvScore.Columns[c].DefaultCellStyle.BackColor = Glob.Shading[c - 1] == '1' ? Glob.NumberToShadingColor(Glob.TineShadingColor) : Color.Empty;
+                dgvScore.Columns[c].HeaderCell.Style.BackColor = Glob.MarkLowestTone && Glob.LowestTone() == c - 1 ? Color.Orange : Color.Empty;
+            }
+            dgvScore.Invalidate();
+        }
+
+        private void dgvScore_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e) {
+            char c = Glob.ScoreData[e.RowIndex][e.ColumnIndex];
+            e.Value = c == '-' ? "" : c.ToString();
+        }
+
+        private void miNew_Click(object sender, EventArgs e) {
+            using (NewForm Form = new NewForm()) {
+                if (Form.ShowDialog() == DialogResult.OK) {
+                    Glob.Init();
+                    if (Form.configure) {
+                        Glob.Notes.AddRange(Form.NoteList);
+                    } else {
+                        // n1 goes in the middle, then n2 to its left, n3 to its right, and so on.
+                        string[] Notes = Presets[Form.preset].Split(' ');
+                        for (int i = 0; i < Notes.Length; i++) {
+                            if (i % 2 == 1) Glob.Notes.Insert(0, Notes[i]);
+                            else Glob.Notes.Add(Notes[i]);
+                        }
+                    }
+                    for (int r = 0; r < 16; r++) {
+                        Glob.ScoreData.Add(new string('-', Glob.Notes.Count + 2));
+                    }
+                    Glob.Shading = new string('0', Glob.Notes.Count);
+                    ShowScore();
+                }
+            }
+        }
+
+        private void miOpen_Click(object sender, EventArgs e) {
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Filter = "KalimbaScore files (*.kss)|*.kss";
+            if (ofd.ShowDialog() == DialogResult.OK) {
+                OpenScore(ofd.FileName);
+            }
+        }
+
+        internal void OpenScore(string FileName) {
+            if (Glob.CheckFile(false, FileName, ".kss")) {
+                Glob.LoadScore(FileName);
+                // LoadScore's Init clears the name.
+                Glob.KalimbaScoreFileName = FileName;
+                ShowScore();
+            }
+        }
+
+        private void miSave_Click(object sender, EventArgs e) {
+            if (Glob.KalimbaScoreFileName == "") {
+                miSaveAs_Click(sender, e);
+            } else {
+                Glob.SaveScore(Glob.KalimbaScoreFileName);
+            }
+        }
+
+        private void miSaveAs_Click(object sender, EventArgs e) {
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Filter = "KalimbaScore files (*.kss)|*.kss";
+            if (sfd.ShowDialog() == DialogResult.OK) {
+                SaveScoreAs(sfd.FileName);
+            }
+        }
+
+        internal void SaveScoreAs(string FileName) {
+            if (Glob.CheckFile(true, FileName, ".kss")) {
+                Glob.SaveScore(FileName);
+                Glob.KalimbaScoreFileName = FileName;
+                ShowTitle();
+            }
+        }
+
+        private void miExit_Click(object sender, EventArgs e) {
+            Close();
+        }
+
+        private void miOptions_Click(object sender, EventArgs e) {
+            using (OptionsForm Form = new OptionsForm()) {
+                if (Form.ShowDialog() == DialogResult.OK) {
+                    Sound.SetVolume(Glob.PlayingVolume);
+                    // The shading colour may have changed.
+                    ShowShading();
+                }
+            }
+        }
+
+        private void miTips_Click(object sender, EventArgs e) {
+            using (TipsForm Form = new TipsForm()) {
+                Form.ShowDialog();
+            }
+        }
+    }
+
     internal class Sound {
         private SoundEffect soundEffect = null;
         private List<SoundEffectInstanceFGHB> SoundEffectInstances = new List<SoundEffectInstanceFGHB>();

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace KalimbaScore.Tests {
+    /// <summary>
+    /// Drives the program's own windows as a user would.
+    /// </summary>
+    internal static class Ui {
+        /// <summary>
+        /// Runs a command that opens modal windows, and gives each window that comes on top to
+        /// the next step, in order.
+        /// </summary>
+        public static void Answer(Action command, params Action<Form>[] steps) {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
+            Form last = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (queue.Count > 0 && top != null && top != last && top.Modal) {
+                    last = top;
+                    top.BeginInvoke(queue.Dequeue(), top);
+                }
+            };
+            timer.Start();
+            try {
+                command();
+            } finally {
+                timer.Stop();
+            }
+            Assert.Empty(queue);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Form form, string button) {
+            Find<Button>(form, button).PerformClick();
+        }
+
+        public static void Click(ToolStripMenuItem item) {
+            item.PerformClick();
+        }
+
+        public static T Field<T>(object owner, string name) {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static Main NewMain() {
+            Main main = new Main();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+    }
+}
