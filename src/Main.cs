@@ -5,6 +5,7 @@ namespace KalimbaScore {
     using System.Collections.Generic;
     using System.Drawing;
     using System.IO;
+    using System.Linq;
     using System.Threading;
     using System.Windows.Forms;
 
@@ -51,6 +52,7 @@ namespace KalimbaScore {
 
         public Main() {
             InitializeComponent();
+            cbNoteValue.SelectedIndex = Glob.NoteChars.IndexOf('q');
             Glob.InitNoteLists();
             Glob.GeneratePitchTables();
             Glob.LoadOptions();
@@ -86,6 +88,172 @@ namespace KalimbaScore {
             dgvScore.RowCount = Glob.ScoreData.Count;
             ShowShading();
             dgvScore.ClearSelection();
+            tbMusicTitle.Text = Glob.MusicTitle;
+            tbComposer.Text = Glob.Composer;
+            tbTempo.Text = Glob.Tempo.ToString();
+            cbTimeSignature1.SelectedIndex = Glob.TimeSignature1;
+            cbTimeSignature2.SelectedIndex = Glob.TimeSignature2;
+        }
+
+        private void ShowRows() {
+            dgvScore.RowCount = Glob.ScoreData.Count;
+            dgvScore.Invalidate();
+        }
+
+        /// <summary>
+        /// The rows at which a bar is complete, in time order: the sum of RowValueData from the
+        /// last row upward reaches a multiple of MeasureValue there.
+        /// </summary>
+        internal static List<int> BarEnds() {
+            List<int> Ends = new List<int>();
+            int Sum = 0;
+            for (int r = Glob.ScoreData.Count - 1; r >= 0; r--) {
+                int Value = Glob.RowValueData(r);
+                Sum += Value;
+                if (Value > 0 && Sum % Glob.MeasureValue() == 0) {
+                    Ends.Add(r);
+                }
+            }
+            return Ends;
+        }
+
+        private List<int> SelectedRows() {
+            return dgvScore.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(r => r).ToList();
+        }
+
+        private void dgvScore_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e) {
+            if (BarEnds().Contains(e.RowIndex)) {
+                int Right = e.RowBounds.Left + dgvScore.RowHeadersWidth + dgvScore.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+                e.Graphics.DrawLine(Pens.Black, e.RowBounds.Left, e.RowBounds.Top, Right, e.RowBounds.Top);
+            }
+        }
+
+        private void dgvScore_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0) {
+                // The group's └ row lies TripletPos - 1 rows below.
+                int Pos = Glob.TripletPos(Glob.ScoreData[e.RowIndex].Substring(0, 1));
+                if (Pos > 0 && !Glob.CheckTripletData(e.RowIndex + Pos - 1)) {
+                    e.CellStyle.BackColor = Color.Red;
+                }
+            }
+        }
+
+        private void dgvScore_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
+            if (e.Button == MouseButtons.Left && e.RowIndex >= 0 && e.ColumnIndex >= 0) {
+                EditCell(e.RowIndex, e.ColumnIndex, (ModifierKeys & Keys.Alt) == Keys.Alt);
+            }
+        }
+
+        private void SetTripletMark(int Row, char Mark) {
+            if (Row >= 0 && Row < Glob.ScoreData.Count) {
+                Glob.ScoreData[Row] = Mark + Glob.ScoreData[Row].Substring(1);
+            }
+        }
+
+        /// <summary>
+        /// A left click in a cell, as TipsForm tells it. A row holds a chord or one rest.
+        /// </summary>
+        internal void EditCell(int Row, int Column, bool Alt) {
+            char[] Data = Glob.ScoreData[Row].ToCharArray();
+            int Last = Data.Length - 1;
+            if (Column == 0) {
+                int Pos = Glob.TripletPos(Data[0].ToString());
+                if (Pos > 0) {
+                    for (int r = Row + Pos - 1; r > Row + Pos - 4; r--) {
+                        SetTripletMark(r, '-');
+                    }
+                } else if (Row >= 2) {
+                    SetTripletMark(Row, '└');
+                    SetTripletMark(Row - 1, '3');
+                    SetTripletMark(Row - 2, '┌');
+                }
+                dgvScore.Invalidate();
+                return;
+            }
+            if (Column == Last) {
+                Data[Last] = Data[Last] == 'T' ? '-' : 'T';
+            } else if (Data[Column] != '-') {
+                Data[Column] = '-';
+            } else if (cbRest.Checked) {
+                char Rest = char.ToUpper(Glob.NoteChars[cbNoteValue.SelectedIndex]);
+                // The double-dotted values have no rest.
+                if (Glob.RestChars.IndexOf(Rest) < 0) return;
+                for (int c = 1; c < Last; c++) {
+                    Data[c] = '-';
+                }
+                Data[Column] = Rest;
+            } else {
+                char Note = Glob.NoteChars[cbNoteValue.SelectedIndex];
+                for (int c = 1; c < Last && Alt; c++) {
+                    if (Glob.NoteChars.IndexOf(Data[c]) >= 0) Note = Data[c];
+                }
+                for (int c = 1; c < Last; c++) {
+                    if (Data[c] != '-') Data[c] = Glob.NoteChars.IndexOf(Data[c]) >= 0 ? Note : '-';
+                }
+                Data[Column] = Note;
+            }
+            Glob.ScoreData[Row] = new string(Data);
+            dgvScore.Invalidate();
+        }
+
+        /// <summary>
+        /// A double click on a tine's column header toggles its shading. Mono raises no
+        /// ColumnHeaderMouseDoubleClick, so this hit-tests the grid's own double click.
+        /// </summary>
+        private void dgvScore_MouseDoubleClick(object sender, MouseEventArgs e) {
+            DataGridView.HitTestInfo Hit = dgvScore.HitTest(e.X, e.Y);
+            if (Hit.Type == DataGridViewHitTestType.ColumnHeader && Hit.ColumnIndex >= 1 && Hit.ColumnIndex <= Glob.Notes.Count) {
+                char[] Shading = Glob.Shading.ToCharArray();
+                Shading[Hit.ColumnIndex - 1] = Shading[Hit.ColumnIndex - 1] == '1' ? '0' : '1';
+                Glob.Shading = new string(Shading);
+                ShowShading();
+            }
+        }
+
+        private void miInsertRow_Click(object sender, EventArgs e) {
+            Glob.ScoreData.Insert(SelectedRows().FirstOrDefault(), new string('-', Glob.Notes.Count + 2));
+            ShowRows();
+        }
+
+        private void miDeleteRow_Click(object sender, EventArgs e) {
+            foreach (int Row in SelectedRows().OrderByDescending(r => r)) {
+                Glob.ScoreData.RemoveAt(Row);
+            }
+            dgvScore.ClearSelection();
+            ShowRows();
+        }
+
+        private void miCopy_Click(object sender, EventArgs e) {
+            Glob.CopyData = SelectedRows().Select(r => Glob.ScoreData[r]).ToList();
+        }
+
+        private void miPaste_Click(object sender, EventArgs e) {
+            Glob.ScoreData.InsertRange(SelectedRows().FirstOrDefault(), Glob.CopyData.Where(d => d.Length == Glob.Notes.Count + 2));
+            ShowRows();
+        }
+
+        private void tbMusicTitle_TextChanged(object sender, EventArgs e) {
+            Glob.MusicTitle = tbMusicTitle.Text;
+        }
+
+        private void tbComposer_TextChanged(object sender, EventArgs e) {
+            Glob.Composer = tbComposer.Text;
+        }
+
+        private void tbTempo_TextChanged(object sender, EventArgs e) {
+            if (int.TryParse(tbTempo.Text, out int Tempo) && Tempo > 0) {
+                Glob.Tempo = Tempo;
+            }
+        }
+
+        private void cbTimeSignature1_SelectedIndexChanged(object sender, EventArgs e) {
+            Glob.TimeSignature1 = cbTimeSignature1.SelectedIndex;
+            dgvScore.Invalidate();
+        }
+
+        private void cbTimeSignature2_SelectedIndexChanged(object sender, EventArgs e) {
+            Glob.TimeSignature2 = cbTimeSignature2.SelectedIndex;
+            dgvScore.Invalidate();
         }
 
         private void ShowShading() {
