@@ -23,6 +23,7 @@ namespace KalimbaScore {
         /// the contents of this method with the code editor.
         /// </summary>
         private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.miFile = new System.Windows.Forms.ToolStripMenuItem();
             this.miNew = new System.Windows.Forms.ToolStripMenuItem();
@@ -45,6 +46,8 @@ namespace KalimbaScore {
             this.lNoteValue = new System.Windows.Forms.Label();
             this.cbNoteValue = new System.Windows.Forms.ComboBox();
             this.cbRest = new System.Windows.Forms.CheckBox();
+            this.btPlay = new System.Windows.Forms.Button();
+            this.tmPlay = new System.Windows.Forms.Timer(this.components);
             this.lMusicTitle = new System.Windows.Forms.Label();
             this.tbMusicTitle = new System.Windows.Forms.TextBox();
             this.lComposer = new System.Windows.Forms.Label();
@@ -163,6 +166,7 @@ namespace KalimbaScore {
             // 
             this.miPlay.Name = "miPlay";
             this.miPlay.Text = "Play";
+            this.miPlay.Click += new System.EventHandler(this.miPlay_Click);
             // 
             // miOptions
             // 
@@ -195,6 +199,7 @@ namespace KalimbaScore {
             this.dgvScore.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvScore_CellFormatting);
             this.dgvScore.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvScore_CellMouseClick);
             this.dgvScore.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.dgvScore_MouseDoubleClick);
+            this.dgvScore.SelectionChanged += new System.EventHandler(this.dgvScore_SelectionChanged);
             this.dgvScore.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dgvScore_RowPostPaint);
             // 
             // pnTools
@@ -202,6 +207,7 @@ namespace KalimbaScore {
             this.pnTools.Controls.Add(this.lNoteValue);
             this.pnTools.Controls.Add(this.cbNoteValue);
             this.pnTools.Controls.Add(this.cbRest);
+            this.pnTools.Controls.Add(this.btPlay);
             this.pnTools.Controls.Add(this.lMusicTitle);
             this.pnTools.Controls.Add(this.tbMusicTitle);
             this.pnTools.Controls.Add(this.lComposer);
@@ -250,6 +256,21 @@ namespace KalimbaScore {
             this.cbRest.Name = "cbRest";
             this.cbRest.TabIndex = 1;
             this.cbRest.Text = "Rest";
+            // 
+            // btPlay
+            // 
+            this.btPlay.Location = new System.Drawing.Point(300, 4);
+            this.btPlay.Name = "btPlay";
+            this.btPlay.Size = new System.Drawing.Size(90, 23);
+            this.btPlay.TabIndex = 7;
+            this.btPlay.Text = "Play / Stop";
+            this.btPlay.UseVisualStyleBackColor = true;
+            this.btPlay.Click += new System.EventHandler(this.miPlay_Click);
+            // 
+            // tmPlay
+            // 
+            this.tmPlay.Interval = 50;
+            this.tmPlay.Tick += new System.EventHandler(this.tmPlay_Tick);
             // 
             // lMusicTitle
             // 
@@ -336,6 +357,7 @@ namespace KalimbaScore {
             this.MainMenuStrip = this.msMain;
             this.Name = "Main";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Main_FormClosed);
             this.msMain.ResumeLayout(false);
             this.msMain.PerformLayout();
             this.pnTools.ResumeLayout(false);
@@ -370,6 +392,8 @@ namespace KalimbaScore {
         private System.Windows.Forms.Label lNoteValue;
         private System.Windows.Forms.ComboBox cbNoteValue;
         private System.Windows.Forms.CheckBox cbRest;
+        private System.Windows.Forms.Button btPlay;
+        private System.Windows.Forms.Timer tmPlay;
         private System.Windows.Forms.Label lMusicTitle;
         private System.Windows.Forms.TextBox tbMusicTitle;
         private System.Windows.Forms.Label lComposer;

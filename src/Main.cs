@@ -3,6 +3,7 @@ namespace KalimbaScore {
     using Microsoft.Xna.Framework.Audio;
     using System;
     using System.Collections.Generic;
+    using System.Diagnostics;
     using System.Drawing;
     using System.IO;
     using System.Linq;
@@ -50,8 +51,20 @@ namespace KalimbaScore {
             { "21-F", "F3 G3 A3 Bb3 C4 D4 E4 F4 G4 A4 Bb4 C5 D5 E5 F5 G5 A5 Bb5 C6 D6 E6" }
         };
 
+        /// <summary>
+        /// The samples C2.wav to C6.wav, one an octave.
+        /// </summary>
+        private readonly Sound[] Sounds = new Sound[5];
+        private readonly Envelope EG = new Envelope { T1 = 0, L1 = 100, T2 = 50, L2 = 60, T3 = 100, L3 = 0 };
+
         public Main() {
             InitializeComponent();
+            // Sound checks a relative name from the current folder, and TitleContainer opens it
+            // from the program's folder.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            for (int i = 0; i < Sounds.Length; i++) {
+                Sounds[i] = new Sound(Path.Combine("Sounds", "C" + (i + 2) + ".wav"));
+            }
             cbNoteValue.SelectedIndex = Glob.NoteChars.IndexOf('q');
             Glob.InitNoteLists();
             Glob.GeneratePitchTables();
@@ -59,6 +72,110 @@ namespace KalimbaScore {
             Sound.SetVolume(Glob.PlayingVolume);
             Glob.Init();
             ShowScore();
+        }
+
+        private void Main_FormClosed(object sender, FormClosedEventArgs e) {
+            Glob.Stop = true;
+            foreach (Sound Sample in Sounds) {
+                Sample.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Plays a note such as "D#5" on its octave's sample. A note in octave 4 may use C5.wav an
+        /// octave lower.
+        /// </summary>
+        private void PlayNote(string Note) {
+            string Name = Note.Substring(0, Note.Length - 1);
+            int Octave = Note[Note.Length - 1] - '0';
+            bool Lower = Octave == 4 && Glob.UseC5wavAlsoForC4scale;
+            Sounds[(Lower ? 5 : Octave) - 2].Play(1, 0, Glob.NoteToPitch(Name, Lower), EG);
+        }
+
+        /// <summary>
+        /// Strikes the notes of a row. When SkipTied is set, a note tied from the row before in
+        /// time (the tie flag of Row + 1) keeps sounding, as MIDI.WritePattern has it.
+        /// </summary>
+        private void PlayRow(int Row, bool SkipTied) {
+            string Data = Glob.ScoreData[Row];
+            bool Tied = SkipTied && Row + 1 < Glob.ScoreData.Count && Glob.ScoreData[Row + 1].EndsWith("T");
+            for (int c = 1; c < Data.Length - 1; c++) {
+                if (Glob.NoteChars.IndexOf(Data[c]) >= 0 && !(Tied && Glob.NoteChars.IndexOf(Glob.ScoreData[Row + 1][c]) >= 0)) {
+                    PlayNote(Glob.Notes[c - 1]);
+                }
+            }
+        }
+
+        private void miPlay_Click(object sender, EventArgs e) {
+            if (Glob.Playing) {
+                Glob.Stop = true;
+                return;
+            }
+            List<int> Selected = SelectedRows();
+            int Start = Glob.AlwaysPlayFromBeginning || Selected.Count == 0 ? Glob.ScoreData.Count - 1 : Selected.Last();
+            lock (Glob.LockCurrentPosition) {
+                Glob.CurrentPosition = Start;
+            }
+            Glob.Stop = false;
+            Glob.Playing = true;
+            new Thread(() => PlayScore(Start)) { IsBackground = true }.Start();
+            tmPlay.Start();
+        }
+
+        /// <summary>
+        /// Counts off, then plays from Start up to row 0, the last row in time.
+        /// </summary>
+        private void PlayScore(int Start) {
+            int Beats = Glob.TimeSignature1 + 2;
+            double BeatMs = 60000.0 / Glob.Tempo;
+            Stopwatch Clock = Stopwatch.StartNew();
+            double Time = 0;
+            void Wait(double Ms) {
+                Time += Ms;
+                while (Clock.Elapsed.TotalMilliseconds < Time && !Glob.Stop) {
+                    Thread.Sleep(1);
+                }
+            }
+            for (Glob.CountOff = Glob.CountOffBars * Beats; Glob.CountOff > 0 && !Glob.Stop; Glob.CountOff--) {
+                Sounds[4].Play(1, 0, 0, EG);
+                Wait(BeatMs);
+            }
+            for (int r = Start; r >= 0 && !Glob.Stop; r--) {
+                lock (Glob.LockCurrentPosition) {
+                    Glob.CurrentPosition = r;
+                }
+                int Value = Glob.RowValueData(r);
+                if (Value > 0) {
+                    PlayRow(r, true);
+                    Wait(Value * BeatMs / (Glob.MeasureValue() / Beats));
+                }
+            }
+            foreach (Sound Sample in Sounds) {
+                if (Glob.Stop) Sample.StopFast();
+                else Sample.Stop();
+            }
+            Glob.Playing = false;
+        }
+
+        private void tmPlay_Tick(object sender, EventArgs e) {
+            // Playing is read first: once it is false, the position read after it is the last.
+            bool Done = !Glob.Playing;
+            int Position;
+            lock (Glob.LockCurrentPosition) {
+                Position = Glob.CurrentPosition;
+            }
+            if (Position < dgvScore.RowCount && !(dgvScore.SelectedRows.Count == 1 && dgvScore.SelectedRows[0].Index == Position)) {
+                dgvScore.ClearSelection();
+                dgvScore.Rows[Position].Selected = true;
+                Glob.MakeVisible(dgvScore, Position, Glob.ScrollMode);
+            }
+            if (Done) tmPlay.Stop();
+        }
+
+        private void dgvScore_SelectionChanged(object sender, EventArgs e) {
+            if (Glob.PlayNotesWhenSelectingRow && !tmPlay.Enabled && dgvScore.SelectedRows.Count == 1) {
+                PlayRow(dgvScore.SelectedRows[0].Index, false);
+            }
         }
 
         private void ShowTitle() {
@@ -191,6 +308,7 @@ namespace KalimbaScore {
                     if (Data[c] != '-') Data[c] = Glob.NoteChars.IndexOf(Data[c]) >= 0 ? Note : '-';
                 }
                 Data[Column] = Note;
+                if (Glob.PlayNoteWhenEnteringIt) PlayNote(Glob.Notes[Column - 1]);
             }
             Glob.ScoreData[Row] = new string(Data);
             dgvScore.Invalidate();
