@@ -141,7 +141,7 @@ namespace KalimbaScore
                     withBlock.WriteByte(192);
                     withBlock.WriteByte((byte)Glob.MIDIinstrument);
                     WritePattern(withBlock);
-                    info = UintToByteArray(0);
+                    info = UintToByteArray(DeltaTime);
                     withBlock.Write(info, 0, info.Length);
                     // 0xFF 0x2F 0x00 is the end of track meta event. It must be the last event
                     // before the length is patched.

@@ -116,6 +116,7 @@ namespace KalimbaScore {
             // 
             this.miExportMIDI.Name = "miExportMIDI";
             this.miExportMIDI.Text = "Export MIDI";
+            this.miExportMIDI.Click += new System.EventHandler(this.miExportMIDI_Click);
             // 
             // miPrint
             // 

@@ -451,6 +451,19 @@ namespace KalimbaScore {
             }
         }
 
+        private void miExportMIDI_Click(object sender, EventArgs e) {
+            if (!Glob.CheckRegistration()) {
+                MessageBox.Show(Glob.Reverse(Glob.MsgRegisteredCommand));
+                return;
+            }
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Filter = "MIDI files (*.mid)|*.mid";
+            if (sfd.ShowDialog() == DialogResult.OK && Glob.CheckFile(true, sfd.FileName, ".mid")) {
+                string Result = MIDI.ExportMIDI(sfd.FileName);
+                if (Result != "") MessageBox.Show(Result, "Error");
+            }
+        }
+
         private void miExit_Click(object sender, EventArgs e) {
             Close();
         }

@@ -13,17 +13,20 @@ namespace KalimbaScore.Tests {
     internal static class Ui {
         /// <summary>
         /// Runs a command that opens modal windows, and gives each window that comes on top to
-        /// the next step, in order.
+        /// the next step, in order. A window that comes after the last step is closed, and fails
+        /// the test.
         /// </summary>
         public static void Answer(Action command, params Action<Form>[] steps) {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
             Form last = null;
+            bool extra = false;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) => {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (queue.Count > 0 && top != null && top != last && top.Modal) {
+                if (top != null && top != last && top.Modal) {
                     last = top;
-                    top.BeginInvoke(queue.Dequeue(), top);
+                    extra = queue.Count == 0;
+                    top.BeginInvoke(extra ? f => f.Close() : queue.Dequeue(), top);
                 }
             };
             timer.Start();
@@ -33,6 +36,7 @@ namespace KalimbaScore.Tests {
                 timer.Stop();
             }
             Assert.Empty(queue);
+            Assert.False(extra);
         }
 
         public static T Find<T>(Control parent, string name) where T : Control {
