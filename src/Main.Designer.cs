@@ -122,6 +122,7 @@ namespace KalimbaScore {
             // 
             this.miPrint.Name = "miPrint";
             this.miPrint.Text = "Print / Export pictures";
+            this.miPrint.Click += new System.EventHandler(this.miPrint_Click);
             // 
             // miExit
             // 

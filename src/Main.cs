@@ -240,7 +240,7 @@ namespace KalimbaScore {
 
         private void dgvScore_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e) {
             if (BarEnds().Contains(e.RowIndex)) {
-                int Right = e.RowBounds.Left + dgvScore.RowHeadersWidth + dgvScore.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+                int Right = e.RowBounds.Left + dgvScore.RowHeadersWidth + dgvScore.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width);
                 e.Graphics.DrawLine(Pens.Black, e.RowBounds.Left, e.RowBounds.Top, Right, e.RowBounds.Top);
             }
         }
@@ -461,6 +461,12 @@ namespace KalimbaScore {
             if (sfd.ShowDialog() == DialogResult.OK && Glob.CheckFile(true, sfd.FileName, ".mid")) {
                 string Result = MIDI.ExportMIDI(sfd.FileName);
                 if (Result != "") MessageBox.Show(Result, "Error");
+            }
+        }
+
+        private void miPrint_Click(object sender, EventArgs e) {
+            using (PrintForm Form = new PrintForm()) {
+                Form.ShowDialog();
             }
         }
 

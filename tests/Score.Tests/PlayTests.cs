@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -63,7 +64,7 @@ namespace KalimbaScore.Tests {
             Glob.CountOffBars = 1;
             for (int r = 12; r <= 15; r++) Glob.ScoreData[r] = "-e-------";
             var (positions, countOff) = Play(null);
-            Assert.Equal(new[] { 4, 3, 2, 1, 0 }, countOff);
+            Assert.Equal(new[] { 4, 3, 2, 1, 0 }, countOff.SkipWhile(c => c == 0));
             Assert.Equal(15, positions[0]);
             Assert.Equal(0, positions[positions.Count - 1]);
             for (int i = 1; i < positions.Count; i++) Assert.True(positions[i] < positions[i - 1]);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,13 +21,22 @@ namespace KalimbaScore.Tests {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
             Form last = null;
             bool extra = false;
+            Exception failure = null;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) => {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
                 if (top != null && top != last && top.Modal) {
                     last = top;
                     extra = queue.Count == 0;
-                    top.BeginInvoke(extra ? f => f.Close() : queue.Dequeue(), top);
+                    Action<Form> step = extra ? f => f.Close() : queue.Dequeue();
+                    top.BeginInvoke((Action)(() => {
+                        try {
+                            step(top);
+                        } catch (Exception ex) {
+                            failure = failure ?? ex;
+                            top.Close();
+                        }
+                    }));
                 }
             };
             timer.Start();
@@ -35,6 +45,7 @@ namespace KalimbaScore.Tests {
             } finally {
                 timer.Stop();
             }
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
             Assert.Empty(queue);
             Assert.False(extra);
         }
