@@ -4,17 +4,12 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace KalimbaScore.Tests {
-    public class EditTests : IDisposable {
-        private readonly Main main = Ui.NewMain();
+    public class EditTests : WindowTests {
         private readonly DataGridView grid;
 
         public EditTests() {
             MainTests.NewPreset(main, 0);
             grid = Ui.Field<DataGridView>(main, "dgvScore");
-        }
-
-        public void Dispose() {
-            main.Close();
         }
 
         private void Select(char note, bool rest = false) {

@@ -5,12 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace KalimbaScore.Tests {
-    public class MainTests : IDisposable {
-        private readonly Main main = Ui.NewMain();
-
-        public void Dispose() {
-            main.Close();
-        }
+    public class MainTests : WindowTests {
 
         /// <summary>
         /// Opens File > New and answers the dialog with OK after the given choice.

@@ -6,12 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace KalimbaScore.Tests {
-    public class MidiTests : IDisposable {
-        private readonly Main main = Ui.NewMain();
-
-        public void Dispose() {
-            main.Close();
-        }
+    public class MidiTests : WindowTests {
 
         [Fact]
         public void ExportMIDIIsRefusedUnregistered() {

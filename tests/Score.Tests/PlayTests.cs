@@ -10,8 +10,7 @@ namespace KalimbaScore.Tests {
     /// <summary>
     /// Plays through OpenAL; the README's test command gives it a silent device that plays in real time.
     /// </summary>
-    public class PlayTests : IDisposable {
-        private readonly Main main = Ui.NewMain();
+    public class PlayTests : WindowTests {
         private readonly DataGridView grid;
 
         public PlayTests() {
@@ -20,10 +19,6 @@ namespace KalimbaScore.Tests {
             Glob.AlwaysPlayFromBeginning = false;
             Glob.CountOffBars = 0;
             Glob.Tempo = 600;
-        }
-
-        public void Dispose() {
-            main.Close();
         }
 
         /// <summary>

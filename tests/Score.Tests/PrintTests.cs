@@ -5,15 +5,10 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace KalimbaScore.Tests {
-    public class PrintTests : IDisposable {
-        private readonly Main main = Ui.NewMain();
+    public class PrintTests : WindowTests {
 
         public PrintTests() {
             MainTests.NewPreset(main, 0);
-        }
-
-        public void Dispose() {
-            main.Close();
         }
 
         /// <summary>

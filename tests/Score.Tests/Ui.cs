@@ -73,4 +73,15 @@ namespace KalimbaScore.Tests {
             return main;
         }
     }
+
+    /// <summary>
+    /// A test of the main window, which it opens first and closes last.
+    /// </summary>
+    public abstract class WindowTests : IDisposable {
+        protected readonly Main main = Ui.NewMain();
+
+        public void Dispose() {
+            main.Close();
+        }
+    }
 }
