@@ -16,12 +16,12 @@ namespace KalimbaScore {
         // A page at 100 %, in pixels.
         public const int PageWidth = 794;
         public const int PageHeight = 1123;
-        private const int Margin = 40;
+        private const int PageMargin = 40;
         private const int HeaderHeight = 80;
         private const int FooterHeight = 30;
         private const int RowHeight = 24;
         private const int TineWidth = 30;
-        public const int RowsPerPage = (PageHeight - 2 * Margin - HeaderHeight - FooterHeight) / RowHeight;
+        public const int RowsPerPage = (PageHeight - 2 * PageMargin - HeaderHeight - FooterHeight) / RowHeight;
         private readonly Font Small = new Font(FontFamily.GenericSansSerif, 8);
         private readonly Font Large = new Font(FontFamily.GenericSansSerif, 16, FontStyle.Bold);
 
@@ -112,14 +112,14 @@ namespace KalimbaScore {
             int Tines = Glob.Notes.Count;
             float Left = (PageWidth - Tines * TineWidth) / 2f;
             float StemX = Left + Tines * TineWidth + 24;
-            float Bottom = PageHeight - Margin - FooterHeight;
+            float Bottom = PageHeight - PageMargin - FooterHeight;
             float Top = Bottom - (Page.Row - Last + 1) * RowHeight;
             float Y(int Row) => Bottom - (Page.Row - Row + 0.5f) * RowHeight;
 
             StringFormat Center = new StringFormat { Alignment = StringAlignment.Center };
-            if (Glob.ShowMusicTitle) g.DrawString(Glob.GetMusicTitle(), Large, Brushes.Black, PageWidth / 2f, Margin, Center);
-            if (Glob.ShowComposer) g.DrawString(Glob.Composer, Small, Brushes.Black, PageWidth - Margin, Margin + 40, new StringFormat { Alignment = StringAlignment.Far });
-            if (Glob.ShowTempo) g.DrawString("♩ = " + Glob.Tempo, Small, Brushes.Black, Margin, Margin + 40);
+            if (Glob.ShowMusicTitle) g.DrawString(Glob.GetMusicTitle(), Large, Brushes.Black, PageWidth / 2f, PageMargin, Center);
+            if (Glob.ShowComposer) g.DrawString(Glob.Composer, Small, Brushes.Black, PageWidth - PageMargin, PageMargin + 40, new StringFormat { Alignment = StringAlignment.Far });
+            if (Glob.ShowTempo) g.DrawString("♩ = " + Glob.Tempo, Small, Brushes.Black, PageMargin, PageMargin + 40);
 
             for (int c = 0; c < Tines; c++) {
                 RectangleF Column = new RectangleF(Left + c * TineWidth, Top, TineWidth, Bottom - Top);
