@@ -213,12 +213,21 @@ namespace KalimbaScore {
         internal void ExportPictures(string FileName) {
             string Name = Path.Combine(Path.GetDirectoryName(FileName), Path.GetFileNameWithoutExtension(FileName));
             for (int i = 0; i < Pages.Count; i++) {
-                using (Bitmap Picture = new Bitmap(PageWidth * Glob.PictureScale / 100, PageHeight * Glob.PictureScale / 100))
-                using (Graphics g = Graphics.FromImage(Picture)) {
-                    DrawPage(g, i);
+                using (Bitmap Picture = PagePicture(i)) {
                     Picture.Save(Name + "_" + (i + 1) + ".png", ImageFormat.Png);
                 }
             }
+        }
+
+        /// <summary>
+        /// Page Index as a picture at PictureScale, one pixel to the printer's 1/100 inch.
+        /// </summary>
+        private Bitmap PagePicture(int Index) {
+            Bitmap Picture = new Bitmap(PageWidth * Glob.PictureScale / 100, PageHeight * Glob.PictureScale / 100);
+            using (Graphics g = Graphics.FromImage(Picture)) {
+                DrawPage(g, Index);
+            }
+            return Picture;
         }
 
         private void btPrint_Click(object sender, EventArgs e) {
@@ -226,13 +235,18 @@ namespace KalimbaScore {
             PrintDocument Document = new PrintDocument();
             int Index = 0;
             Document.PrintPage += (s, pe) => {
-                DrawPage(pe.Graphics, Index++);
+                // Mono's printer Graphics places text in points but shapes in 1/100 inch, so
+                // the page is printed as its picture.
+                using (Bitmap Picture = PagePicture(Index++)) {
+                    pe.Graphics.DrawImage(Picture, 0, 0, Picture.Width, Picture.Height);
+                }
                 pe.HasMorePages = Index < Pages.Count;
             };
             PrintDialog Dialog = new PrintDialog();
             Dialog.Document = Document;
             if (Dialog.ShowDialog() == DialogResult.OK) {
-                Document.Print();
+                try { Document.Print(); }
+                catch (Exception) { MessageBox.Show("Error while printing", "Error"); }
             }
         }
     }
