@@ -578,6 +578,14 @@ namespace KalimbaScore {
         }
 
         public void Play(float Volume, float Pan, float Pitch, Envelope EG ) {
+            // The instance is listed before the thread starts, so that Stop, StopFast and Dispose
+            // called right after Play find it and Dispose waits for it.
+            SoundEffectInstanceFGHB Instance = new SoundEffectInstanceFGHB(soundEffect);
+            if (soundEffect != null) {
+                lock (LockInstanceList) {
+                    SoundEffectInstances.Add(Instance);
+                }
+            }
             Thread Th = new Thread(() => {
                 bool Created = false;
                 bool Flag = false;
@@ -592,11 +600,7 @@ namespace KalimbaScore {
                 double LV3 = 0;
                 double FV = 1;
                 double SV = 1;
-                SoundEffectInstanceFGHB Instance = new SoundEffectInstanceFGHB(soundEffect);
                 if (soundEffect != null) {
-                    lock (LockInstanceList) {
-                        SoundEffectInstances.Add(Instance);
-                    }
                     LV1 = Volume * ((float)EG.L1 / (float)100);
                     LV2 = Volume * ((float)EG.L2 / (float)100);
                     LV3 = Volume * ((float)EG.L3 / (float)100);
@@ -727,10 +731,6 @@ namespace KalimbaScore {
             SoundEffect.MasterVolume = (float)vol / 100;
         }
 
-        /// <summary>
-        /// Only instances already in the list are flagged. A note whose thread has not yet added
-        /// its instance keeps playing.
-        /// </summary>
         public void Stop() {
             lock (LockInstanceList) {
                 for (int i = 0; i < SoundEffectInstances.Count; i++) {

@@ -100,6 +100,15 @@ namespace KalimbaScore.Tests {
         }
 
         [Fact]
+        public void ANoteStoppedAsItIsStruckEndsAtOnce() {
+            Sound sound = new Sound("Sounds/C5.wav");
+            sound.Play(1, 0, 0, new Envelope { T1 = 0, L1 = 100, T2 = 50, L2 = 60, T3 = 100, L3 = 0 });
+            sound.StopFast();
+            Thread.Sleep(500);
+            Assert.Equal(0, sound.NumberOfInstances());
+        }
+
+        [Fact]
         public void AMissingSampleIsSilent() {
             Sound sound = new Sound("Sounds/None.wav");
             sound.Play(1, 0, 0, new Envelope());
