@@ -559,46 +559,48 @@ namespace KalimbaScore
             {
                 try
                 {
-                    f = new System.IO.StreamReader(filename, Encoding.Unicode);
-                    s = f.ReadLine();
-                    version = int.Parse(s);
-
-                    Init();
-                    if (version >= 2)
-                    {
-                        MusicTitle = f.ReadLine();
-                        Composer = f.ReadLine();
-                    }
-
-                    s = f.ReadLine();
-                    TimeSignature1 = int.Parse(s);
-                    s = f.ReadLine();
-                    TimeSignature2 = int.Parse(s);
-
-                    if (version >= 3) { UserBeamGrouping = f.ReadLine(); }
-
-                    s = f.ReadLine();
-                    Tempo = int.Parse(s);
-                    s = f.ReadLine();
-                    j = int.Parse(s);
-                    for (int x = 0; x < j; x++)
+                    using (f = new System.IO.StreamReader(filename, Encoding.Unicode))
                     {
                         s = f.ReadLine();
-                        Notes.Add(s);
-                    }
+                        version = int.Parse(s);
 
-                    Shading = f.ReadLine();
+                        Init();
+                        if (version >= 2)
+                        {
+                            MusicTitle = f.ReadLine();
+                            Composer = f.ReadLine();
+                        }
 
-                    s = f.ReadLine();
-                    j = int.Parse(s);
-                    for (int x = 0; x < j; x++)
-                    {
                         s = f.ReadLine();
-                        if (version >= 4) ScoreData.Add(s);
-                        else ScoreData.Add(s + Convert.ToChar('-'));
-                    }
+                        TimeSignature1 = int.Parse(s);
+                        s = f.ReadLine();
+                        TimeSignature2 = int.Parse(s);
 
-                    f.Close();
+                        if (version >= 3) { UserBeamGrouping = f.ReadLine(); }
+
+                        s = f.ReadLine();
+                        Tempo = int.Parse(s);
+                        s = f.ReadLine();
+                        j = int.Parse(s);
+                        for (int x = 0; x < j; x++)
+                        {
+                            s = f.ReadLine();
+                            Notes.Add(s);
+                        }
+
+                        Shading = f.ReadLine();
+
+                        s = f.ReadLine();
+                        j = int.Parse(s);
+                        for (int x = 0; x < j; x++)
+                        {
+                            s = f.ReadLine();
+                            if (version >= 4) ScoreData.Add(s);
+                            else ScoreData.Add(s + Convert.ToChar('-'));
+                        }
+
+                        f.Close();
+                    }
                 }
                 catch (Exception) { MessageBox.Show("Error while reading file " + filename, "Error"); }
             }
@@ -857,30 +859,32 @@ namespace KalimbaScore
 
             try
             {
-                f = new System.IO.StreamWriter(filename, false, Encoding.Unicode);
-
-                f.WriteLine(4.ToString());
-                f.WriteLine(MusicTitle);
-                f.WriteLine(Composer);
-                f.WriteLine(TimeSignature1.ToString());
-                f.WriteLine(TimeSignature2.ToString());
-                f.WriteLine(UserBeamGrouping);
-                f.WriteLine(Tempo.ToString());
-                f.WriteLine(Notes.Count.ToString());
-                for (int x = 0; x < Notes.Count; x++)
+                using (f = new System.IO.StreamWriter(filename, false, Encoding.Unicode))
                 {
-                    f.WriteLine(Notes[x]);
+
+                    f.WriteLine(4.ToString());
+                    f.WriteLine(MusicTitle);
+                    f.WriteLine(Composer);
+                    f.WriteLine(TimeSignature1.ToString());
+                    f.WriteLine(TimeSignature2.ToString());
+                    f.WriteLine(UserBeamGrouping);
+                    f.WriteLine(Tempo.ToString());
+                    f.WriteLine(Notes.Count.ToString());
+                    for (int x = 0; x < Notes.Count; x++)
+                    {
+                        f.WriteLine(Notes[x]);
+                    }
+
+                    f.WriteLine(Shading);
+
+                    f.WriteLine(ScoreData.Count.ToString());
+                    for (int x = 0; x < ScoreData.Count; x++)
+                    {
+                        f.WriteLine(ScoreData[x]);
+                    }
+
+                    f.Close();
                 }
-
-                f.WriteLine(Shading);
-
-                f.WriteLine(ScoreData.Count.ToString());
-                for (int x = 0; x < ScoreData.Count; x++)
-                {
-                    f.WriteLine(ScoreData[x]);
-                }
-
-                f.Close();
             }
             catch (Exception) { MessageBox.Show("Error while writing to file " + filename, "Error"); }
         }

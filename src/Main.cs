@@ -528,6 +528,7 @@ namespace KalimbaScore {
                 Reader.ReadInt32();
                 Size = Reader.ReadInt32();
                 Buffer = Reader.ReadBytes(Size);
+                Reader.Close();
                 try {
                     // If the sample cannot be decoded, soundEffect stays null and Play adds no
                     // instance and plays nothing.

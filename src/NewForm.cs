@@ -417,16 +417,18 @@ namespace KalimbaScore
                     rbConfigure.Checked = true;
                     try
                     {
-                        sr = new StreamReader(fileName, Encoding.Unicode);
-                        line = sr.ReadLine();
-                        count = Int32.Parse(line);
-                        for (int i = 0; i < count; i++)
+                        using (sr = new StreamReader(fileName, Encoding.Unicode))
                         {
                             line = sr.ReadLine();
-                            line = line.Trim();
-                            lbNotes.Items.Add(line);
+                            count = Int32.Parse(line);
+                            for (int i = 0; i < count; i++)
+                            {
+                                line = sr.ReadLine();
+                                line = line.Trim();
+                                lbNotes.Items.Add(line);
+                            }
+                            sr.Close();
                         }
-                        sr.Close();
                     }
                     catch (Exception)
                     {
