@@ -18,13 +18,12 @@ namespace KalimbaScore
         /// </summary>
         public static void AllNotesOff(uint dt, Stream file)
         {
-            var i = default(int);
-            for (i = 0; i < MIDI.NotesOnList.Count; i++)
+            for (int i = 0; i < NotesOnList.Count; i++)
             {
                 if (i > 0)
                     dt = 0;
 
-                NoteOff(dt, file, MIDI.NotesOnList[i], false);
+                NoteOff(dt, file, NotesOnList[i], false);
             }
 
             NotesOnList.Clear();
@@ -33,8 +32,8 @@ namespace KalimbaScore
         public static string ExportMIDI(string fn)
         {
             string res = "";
-            var TrackChunk = StringToByteArray("MThd");
-            byte[] TitleChunk = StringToByteArray("MTrk");
+            byte[] HeaderChunk = StringToByteArray("MThd");
+            byte[] TrackChunk = StringToByteArray("MTrk");
             byte[] info;
             uint tclen = 0;
             long trackpos = 0L;
@@ -47,25 +46,25 @@ namespace KalimbaScore
             DeltaTime = 0;
             try
             {
-                using (var withBlock = File.Create(fn))
+                using (var file = File.Create(fn))
                 {
                     // The header chunk: length 6, format 0, one track, and 480 ticks per quarter
                     // note. WritePattern divides these 480 ticks into 12 steps.
-                    withBlock.Write(TrackChunk, 0, 4);
-                    withBlock.Write(Uint4ToByteArray(6), 0, 4);
-                    withBlock.Write(Uint2ToByteArray(0), 0, 2);
-                    withBlock.Write(Uint2ToByteArray(1), 0, 2);
-                    withBlock.Write(Uint2ToByteArray(480), 0, 2);
-                    withBlock.Write(TitleChunk, 0, 4);
+                    file.Write(HeaderChunk, 0, 4);
+                    file.Write(Uint4ToByteArray(6), 0, 4);
+                    file.Write(Uint2ToByteArray(0), 0, 2);
+                    file.Write(Uint2ToByteArray(1), 0, 2);
+                    file.Write(Uint2ToByteArray(480), 0, 2);
+                    file.Write(TrackChunk, 0, 4);
                     // Remembers where the track length field goes. Its real value is only known
                     // once all the events have been written.
-                    trackpos = withBlock.Position;
-                    withBlock.Write(Uint4ToByteArray(0), 0, 4);
+                    trackpos = file.Position;
+                    file.Write(Uint4ToByteArray(0), 0, 4);
                     info = UintToByteArray(0);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     // 0xFF 0x03 is the track name meta event. It is preceded by a zero delta time
                     // and followed by a length and the ASCII text.
-                    withBlock.Write(Uint2ToByteArray(65283), 0, 2);
+                    file.Write(Uint2ToByteArray(65283), 0, 2);
                     Title = Glob.GetMusicTitle() + " [KalimbaScore " + Glob.AppVersion() + "-" + Glob.UserNumber + "]";
                     // The title is cut to 250 characters, so its length always fits in two
                     // variable-length bytes or fewer. Non-ASCII characters become '?' through the
@@ -74,24 +73,24 @@ namespace KalimbaScore
                     if (Title.Length > 250)
                         Title = Title.Substring(0, 250);
                     info = UintToByteArray((uint)Title.Length);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     info = StringToByteArray(Title);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     info = UintToByteArray(0);
-                    withBlock.Write(info, 0, info.Length);
-                    withBlock.Write(Uint2ToByteArray(65282), 0, 2);
+                    file.Write(info, 0, info.Length);
+                    file.Write(Uint2ToByteArray(65282), 0, 2);
                     Copyright = "(C) " + DateTime.Now.Year.ToString() + " " + Glob.Composer;
                     info = UintToByteArray((uint)Copyright.Length);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     info = StringToByteArray(Copyright);
-                    withBlock.Write(info, 0, info.Length);
-                    WriteTimeSignature(withBlock);
+                    file.Write(info, 0, info.Length);
+                    WriteTimeSignature(file);
                     info = UintToByteArray(0);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     // 0xFF 0x51 is the set tempo meta event, and its data length is always 3.
-                    withBlock.Write(Uint2ToByteArray(65361), 0, 2);
+                    file.Write(Uint2ToByteArray(65361), 0, 2);
                     info = UintToByteArray(3);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     // The microseconds per beat scale with TimeSignature2. Case 0 halves the
                     // 60000000 base, and cases 2 and 3 double it and double it again. Any other
                     // value falls back to the case 1 base. A Tempo of zero throws, and the catch
@@ -133,27 +132,27 @@ namespace KalimbaScore
                     // the low 24 bits that the tempo meta event carries. Example: 120 beats per
                     // minute with TimeSignature2 = 1 gives 60000000 / 120 = 500000 microseconds
                     // per beat.
-                    withBlock.Write(Uint4ToByteArray(MIDItempo), 1, 3);
+                    file.Write(Uint4ToByteArray(MIDItempo), 1, 3);
                     info = UintToByteArray(0);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     // 0xC0 is a program change on channel 1, followed by the instrument number.
                     // The cast keeps only the low 8 bits.
-                    withBlock.WriteByte(192);
-                    withBlock.WriteByte((byte)Glob.MIDIinstrument);
-                    WritePattern(withBlock);
+                    file.WriteByte(192);
+                    file.WriteByte((byte)Glob.MIDIinstrument);
+                    WritePattern(file);
                     info = UintToByteArray(DeltaTime);
-                    withBlock.Write(info, 0, info.Length);
+                    file.Write(info, 0, info.Length);
                     // 0xFF 0x2F 0x00 is the end of track meta event. It must be the last event
                     // before the length is patched.
-                    withBlock.Write(Uint2ToByteArray(65327), 0, 2);
-                    withBlock.WriteByte(0);
+                    file.Write(Uint2ToByteArray(65327), 0, 2);
+                    file.WriteByte(0);
                     // The chunk length counts everything after the 4-byte length field. The method
                     // seeks back to the placeholder written earlier and overwrites it, so the
                     // header must be written before any events.
-                    tclen = (uint)(withBlock.Position - (trackpos + 4));
-                    withBlock.Position = trackpos;
-                    withBlock.Write(Uint4ToByteArray(tclen), 0, 4);
-                    withBlock.Close();
+                    tclen = (uint)(file.Position - (trackpos + 4));
+                    file.Position = trackpos;
+                    file.Write(Uint4ToByteArray(tclen), 0, 4);
+                    file.Close();
                 }
             }
             catch (Exception)
@@ -171,7 +170,7 @@ namespace KalimbaScore
         /// </summary>
         public static void NoteOff(uint dt, Stream file, byte NoteNumber, bool RemoveFromList)
         {
-            var loc = default(int);
+            int loc = 0;
             byte[] dtbytes = UintToByteArray(dt);
             file.Write(dtbytes, 0, dtbytes.Length);
             file.WriteByte(128);
@@ -179,9 +178,9 @@ namespace KalimbaScore
             file.WriteByte(0);
             if (RemoveFromList)
             {
-                loc = MIDI.NotesOnList.IndexOf(NoteNumber);
+                loc = NotesOnList.IndexOf(NoteNumber);
                 if (loc >= 0)
-                    MIDI.NotesOnList.RemoveAt(loc);
+                    NotesOnList.RemoveAt(loc);
             }
         }
 
@@ -197,8 +196,8 @@ namespace KalimbaScore
             file.WriteByte(144);
             file.WriteByte(NoteNumber);
             file.WriteByte(Velocity);
-            if (MIDI.NotesOnList.IndexOf(NoteNumber) < 0)
-                MIDI.NotesOnList.Add(NoteNumber);
+            if (NotesOnList.IndexOf(NoteNumber) < 0)
+                NotesOnList.Add(NoteNumber);
         }
 
         /// <summary>
@@ -217,7 +216,7 @@ namespace KalimbaScore
             {
                 OctNum = int.Parse(Note.Substring(Note.Length - 1, 1));
                 NoteStr = Note.Substring(0, Note.Length - 1);
-                switch (NoteStr ?? "")
+                switch (NoteStr)
                 {
                     case "C":
                         {
@@ -328,7 +327,7 @@ namespace KalimbaScore
                         }
                 }
 
-                if ((NoteNum >= 0))
+                if (NoteNum >= 0)
                 {
                     MIDINoteNum = (OctNum + 1) * 12 + NoteNum;
                 }
@@ -339,9 +338,7 @@ namespace KalimbaScore
 
         public static byte[] StringToByteArray(string value)
         {
-            byte[] StringToByteArrayRet = default;
-            StringToByteArrayRet = System.Text.Encoding.ASCII.GetBytes(value);
-            return StringToByteArrayRet;
+            return System.Text.Encoding.ASCII.GetBytes(value);
         }
 
         /// <summary>
@@ -351,10 +348,9 @@ namespace KalimbaScore
         /// </summary>
         public static byte[] UintToByteArray(uint value)
         {
-            byte[] UintToByteArrayRet = default;
             bool first = true;
             int ai = 0;
-            var bytes = default(int);
+            int bytes = 0;
             string rs = "";
             string nrs = "";
             rs = Convert.ToString(value, 2);
@@ -364,10 +360,10 @@ namespace KalimbaScore
             // This walks the binary digits from least significant upward. After every 7 digits it
             // adds a flag bit: 0 for the first, lowest group, which ends the quantity, and 1 for
             // each higher group.
-            for (int rsi = checked(rs.Length - 1); rsi >= 0; rsi += -1)
+            for (int rsi = rs.Length - 1; rsi >= 0; rsi--)
             {
                 nrs = rs[rsi].ToString() + nrs;
-                ai = checked(ai + 1);
+                ai++;
                 if (ai == 7)
                 {
                     ai = 0;
@@ -387,15 +383,13 @@ namespace KalimbaScore
             // Left-pads the top group to a full byte. The pad next to the digits is 1 only when a
             // lower group already exists, meaning nrs is at least 8 long. Otherwise it is 0,
             // because a single-byte quantity carries no continuation flag.
-            bytes = checked(nrs.Length % 8);
+            bytes = nrs.Length % 8;
             if (bytes != 0)
             {
-                bytes = checked(8 - bytes);
-                var loopTo = checked(bytes - 1);
-                var loopTo1 = default(int);
-                for (loopTo1 = loopTo; loopTo1 >= 0; loopTo1 += -1)
+                bytes = 8 - bytes;
+                for (int i = bytes - 1; i >= 0; i--)
                 {
-                    if (loopTo1 == 0)
+                    if (i == 0)
                     {
                         if (nrs.Length < 8)
                         {
@@ -413,39 +407,33 @@ namespace KalimbaScore
                 }
             }
 
-            bytes = checked(nrs.Length / 8);
+            bytes = nrs.Length / 8;
             var res = new byte[bytes];
-            var loopTo2 = checked(bytes - 1);
-            for (int i = 0; i <= loopTo2; i++)
-                res[i] = Convert.ToByte(nrs.Substring(checked(8 * i), 8), 2);
-            UintToByteArrayRet = res;
-            return UintToByteArrayRet;
+            for (int i = 0; i < bytes; i++)
+                res[i] = Convert.ToByte(nrs.Substring(8 * i, 8), 2);
+            return res;
         }
 
         public static byte[] Uint2ToByteArray(ushort value)
         {
-            byte[] Uint2ToByteArrayRet = default;
             byte[] vB = BitConverter.GetBytes(value);
             if (BitConverter.IsLittleEndian)
             {
                 Array.Reverse(vB);
             }
 
-            Uint2ToByteArrayRet = vB;
-            return Uint2ToByteArrayRet;
+            return vB;
         }
 
         public static byte[] Uint4ToByteArray(uint value)
         {
-            byte[] Uint4ToByteArrayRet = default;
             byte[] vB = BitConverter.GetBytes(value);
             if (BitConverter.IsLittleEndian)
             {
                 Array.Reverse(vB);
             }
 
-            Uint4ToByteArrayRet = vB;
-            return Uint4ToByteArrayRet;
+            return vB;
         }
 
         /// <summary>
@@ -458,26 +446,25 @@ namespace KalimbaScore
             bool soundplayed = false;
             bool nextistriplet = false;
             bool currentistriplet = false;
-            var note = default(int);
+            int note = 0;
             int table = 12;
             int ticktable = 0;
-            int ndcdl = 0;
+            int notevalue = 0;
             uint dt = 0;
             string Chord = "";
             string nextchord = "";
             string curchord = "";
-            ticktable = checked(480 / table);
-            var loopTo = checked(Glob.ScoreData.Count - 1);
-            for (int r = loopTo; r >= 0; r += -1)
+            ticktable = 480 / table;
+            for (int r = Glob.ScoreData.Count - 1; r >= 0; r--)
             {
                 if (Glob.RowValueData(r) > 0)
                 {
-                    ndcdl = 0;
+                    notevalue = 0;
                     curchord = "";
                     nextistriplet = false;
                     if ((r + 1) < Glob.ScoreData.Count)
                     {
-                        nextistriplet = Glob.ScoreData[checked(r + 1)].Substring(checked(Glob.ScoreData[checked(r + 1)].Length - 1), 1) == "T";
+                        nextistriplet = Glob.ScoreData[r + 1].Substring(Glob.ScoreData[r + 1].Length - 1, 1) == "T";
                     }
 
                     currentistriplet = Glob.IsTriplet(Glob.ScoreData[r].Substring(0, 1));
@@ -486,18 +473,17 @@ namespace KalimbaScore
                     // is written the following note-on gets a delta of 1. Together they keep the
                     // total time unchanged and place each off event before the next on event.
                     dt = DeltaTime - 1u;
-                    var loopTo1 = checked(Glob.ScoreData[r].Length - 2);
-                    for (int c = 1; c <= loopTo1; c++)
+                    for (int c = 1; c <= Glob.ScoreData[r].Length - 2; c++)
                     {
                         Chord = Glob.ScoreData[r].Substring(c, 1);
-                        note = MIDI.NoteToMIDI(Glob.Notes[checked(c - 1)]);
+                        note = NoteToMIDI(Glob.Notes[c - 1]);
                         if (NotesOnList.IndexOf((byte)note) >= 0)
                         {
                             // When the next row is a triplet and this column holds a note symbol,
                             // the note is left sounding instead of being stopped here.
-                            if (!nextistriplet || !("w:dh;jqies".Contains(Chord)))
+                            if (!nextistriplet || !Glob.NoteChars.Contains(Chord))
                             {
-                                MIDI.NoteOff(dt, file, (byte)note, true);
+                                NoteOff(dt, file, (byte)note, true);
                                 soundplayed = true;
                                 dt = 0;
                             }
@@ -509,14 +495,13 @@ namespace KalimbaScore
                         DeltaTime = 1u;
                     }
 
-                    var loopTo2 = checked(Glob.ScoreData[r].Length - 2);
-                    for (int c = 1; c <= loopTo2; c++)
+                    for (int c = 1; c <= Glob.ScoreData[r].Length - 2; c++)
                     {
                         Chord = Glob.ScoreData[r].Substring(c, 1);
                         nextchord = "-";
                         if ((r + 1) < Glob.ScoreData.Count)
                         {
-                            nextchord = Glob.ScoreData[checked(r + 1)].Substring(c, 1);
+                            nextchord = Glob.ScoreData[r + 1].Substring(c, 1);
                         }
 
                         if (Chord != "-")
@@ -524,24 +509,24 @@ namespace KalimbaScore
                             curchord = Chord;
                         }
 
-                        if (("w:dh;jqies".Contains(Chord)))
+                        if (Glob.NoteChars.Contains(Chord))
                         {
                             // A new note-on is skipped when the next row is a triplet that also
                             // has a note symbol in this column.
-                            if (!nextistriplet || !("w:dh;jqies".Contains(nextchord)))
+                            if (!nextistriplet || !Glob.NoteChars.Contains(nextchord))
                             {
-                                note = MIDI.NoteToMIDI(Glob.Notes[checked(c - 1)]);
+                                note = NoteToMIDI(Glob.Notes[c - 1]);
                                 if (note >= 0)
                                 {
-                                    MIDI.NoteOn(DeltaTime, file, (byte)note, (byte)Glob.MIDIvelocity);
+                                    NoteOn(DeltaTime, file, (byte)note, (byte)Glob.MIDIvelocity);
                                     DeltaTime = 0;
                                 }
                             }
                         }
                     }
 
-                    ndcdl = Glob.NoteValue(curchord, currentistriplet);
-                    DeltaTime = DeltaTime + (uint)(ticktable * ndcdl);
+                    notevalue = Glob.NoteValue(curchord, currentistriplet);
+                    DeltaTime = DeltaTime + (uint)(ticktable * notevalue);
                 }
             }
 
@@ -549,7 +534,7 @@ namespace KalimbaScore
             // early, so that the end of track event lands at delta 1.
             if (NotesOnList.Count > 0)
             {
-                MIDI.AllNotesOff(DeltaTime - 1u, file);
+                AllNotesOff(DeltaTime - 1u, file);
                 DeltaTime = 1u;
             }
         }
@@ -561,20 +546,14 @@ namespace KalimbaScore
         /// </summary>
         public static void WriteTimeSignature(Stream file)
         {
-            byte B1 = 24;
-            byte B2 = 4;
-            byte B3 = 2;
             byte[] dt = UintToByteArray(DeltaTime);
             file.Write(dt, 0, dt.Length);
             file.Write(Uint2ToByteArray(65368), 0, 2);
             dt = UintToByteArray(4);
             file.Write(dt, 0, dt.Length);
-            B2 = (byte)(Glob.TimeSignature1 + 2);
-            file.WriteByte(B2);
-            B3 = (byte)(Glob.TimeSignature2 + 1);
-            file.WriteByte(B3);
-            B1 = 24;
-            file.WriteByte(B1);
+            file.WriteByte((byte)(Glob.TimeSignature1 + 2));
+            file.WriteByte((byte)(Glob.TimeSignature2 + 1));
+            file.WriteByte(24);
             file.WriteByte(8);
             // The delta is reset so that the next event's time is counted from this one.
             DeltaTime = 0;
