@@ -510,7 +510,7 @@ namespace KalimbaScore {
                 Reader.ReadInt32();
                 Reader.ReadInt32();
                 Reader.ReadInt32();
-                int Bits = Reader.ReadInt32();
+                int FmtLength = Reader.ReadInt32();
                 Reader.ReadInt16();
                 Channel = Reader.ReadInt16();
                 SampleRate = Reader.ReadInt32();
@@ -519,7 +519,7 @@ namespace KalimbaScore {
                 Reader.ReadInt16();
                 // An fmt chunk length of 18 carries a two-byte extra-size field plus that many
                 // bytes, which must be skipped before the data chunk header.
-                if (Bits == 18) {
+                if (FmtLength == 18) {
                     int ExtraSize = Reader.ReadInt16();
                     Reader.ReadBytes(ExtraSize);
                 }
@@ -588,7 +588,7 @@ namespace KalimbaScore {
                 }
             }
             Thread Th = new Thread(() => {
-                bool Created = false;
+                bool Removed = false;
                 bool Flag = false;
                 int Index,Step,Stage;
                 double Interval = 10;
@@ -602,24 +602,24 @@ namespace KalimbaScore {
                 double FV = 1;
                 double SV = 1;
                 if (soundEffect != null) {
-                    LV1 = Volume * ((float)EG.L1 / (float)100);
-                    LV2 = Volume * ((float)EG.L2 / (float)100);
-                    LV3 = Volume * ((float)EG.L3 / (float)100);
+                    LV1 = Volume * ((float)EG.L1 / 100);
+                    LV2 = Volume * ((float)EG.L2 / 100);
+                    LV3 = Volume * ((float)EG.L3 / 100);
                     if (EG.T1 > 0) {
                         // This is the per-step rise from 0 to LV1 over T1*2 steps. For example,
                         // Volume 1, L1 100 and T1 10 give 1/20 = 0.05 per step, reaching 1.0 at
                         // step 20.
-                        E1 = LV1 / (float)(EG.T1 * 2);
+                        E1 = LV1 / (EG.T1 * 2);
                     } else {
                         E1 = 0;
                     }
                     if (EG.T2 > EG.T1) {
-                        E2 = (LV2 - LV1) / (float)((EG.T2 - EG.T1) * 2);
+                        E2 = (LV2 - LV1) / ((EG.T2 - EG.T1) * 2);
                     } else {
                         E2 = 0;
                     }
                     if (EG.T3 > EG.T2) {
-                        E3 = (LV3 - LV2) / (float)((EG.T3 - EG.T2) * 2);
+                        E3 = (LV3 - LV2) / ((EG.T3 - EG.T2) * 2);
                     } else {
                         E3 = 0;
                     }
@@ -710,15 +710,15 @@ namespace KalimbaScore {
                     Instance.SND = null;
                     Instance.Ready = true;
                     Index = 0;
-                    Created = false;
+                    Removed = false;
                     // This removes the first instance marked Ready, which may belong to another
                     // thread. Each finishing thread removes exactly one, so the list count still
                     // falls to zero once all threads have finished.
                     lock (LockInstanceList) {
-                        while (!Created && Index < SoundEffectInstances.Count) {
+                        while (!Removed && Index < SoundEffectInstances.Count) {
                             if (SoundEffectInstances[Index].Ready) {
                                 SoundEffectInstances.RemoveAt(Index);
-                                Created = true;
+                                Removed = true;
                             }
                             Index++;
                         }
