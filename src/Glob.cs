@@ -596,7 +596,7 @@ namespace KalimbaScore
                         {
                             s = f.ReadLine();
                             if (version >= 4) ScoreData.Add(s);
-                            else ScoreData.Add(s + Convert.ToChar('-'));
+                            else ScoreData.Add(s + "-");
                         }
 
                         f.Close();
