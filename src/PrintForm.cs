@@ -81,10 +81,9 @@ namespace KalimbaScore {
 
         /// <summary>
         /// The beams of a row: its position in its bar, and an error where the bar's sum is not
-        /// MeasureValue() or the row's triplet fails CheckTripletData.
+        /// MeasureValue() or the row's triplet fails CheckTripletData. Ends is Main.BarEnds().
         /// </summary>
-        internal BeamInfo RowBeam(int Row) {
-            List<int> Ends = Main.BarEnds();
+        internal BeamInfo RowBeam(int Row, List<int> Ends) {
             int Position = 0;
             for (int r = Glob.ScoreData.Count - 1; r > Row; r--) {
                 Position = Ends.Contains(r) ? 0 : Position + Glob.RowValueData(r);
@@ -143,14 +142,14 @@ namespace KalimbaScore {
                     g.DrawLine(Glob.penBlack, Left, y - RowHeight / 2f, StemX, y - RowHeight / 2f);
                     Bar++;
                 }
-                DrawRow(g, r, y, Left, StemX);
+                DrawRow(g, r, y, Left, StemX, Ends);
             }
         }
 
         /// <summary>
         /// Draws the notes or rest of a row, its stem, its flags or beams, and its triplet bracket.
         /// </summary>
-        private void DrawRow(Graphics g, int Row, float y, float Left, float StemX) {
+        private void DrawRow(Graphics g, int Row, float y, float Left, float StemX, List<int> Ends) {
             string Data = Glob.ScoreData[Row];
             char Note = '-';
             float FirstHead = -1;
@@ -178,7 +177,7 @@ namespace KalimbaScore {
             if (FirstHead >= 0 && Note != 'w') {
                 g.DrawLine(Glob.penBlack, FirstHead + 6, y, StemX, y);
                 int Flags = "ie".IndexOf(Note) >= 0 ? 1 : Note == 's' ? 2 : 0;
-                BeamInfo Beam = RowBeam(Row);
+                BeamInfo Beam = RowBeam(Row, Ends);
                 float Up = y - RowHeight, Down = y + RowHeight;
                 if (Beam.Beam1right) g.DrawLine(Glob.penBlack, StemX, y, StemX, Up);
                 if (Beam.Beam1left) g.DrawLine(Glob.penBlack, StemX, y, StemX, Down);

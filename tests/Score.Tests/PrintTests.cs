@@ -61,13 +61,13 @@ namespace KalimbaScore.Tests {
             InPrintForm(f => {
                 Ui.Find<CheckBox>(f, "cbAutoBeaming").Checked = true;
                 Assert.True(f.ApplySettings());
-                Assert.True(f.RowBeam(14).Beam1right);
-                Assert.True(f.RowBeam(13).Beam1left);
-                Assert.False(f.RowBeam(13).Beam1right);
-                Assert.False(f.RowBeam(12).Beam1left);
+                Assert.True(f.RowBeam(14, Main.BarEnds()).Beam1right);
+                Assert.True(f.RowBeam(13, Main.BarEnds()).Beam1left);
+                Assert.False(f.RowBeam(13, Main.BarEnds()).Beam1right);
+                Assert.False(f.RowBeam(12, Main.BarEnds()).Beam1left);
                 Ui.Find<CheckBox>(f, "cbAutoBeaming").Checked = false;
                 Assert.True(f.ApplySettings());
-                Assert.False(f.RowBeam(14).Beam1right);
+                Assert.False(f.RowBeam(14, Main.BarEnds()).Beam1right);
             });
         }
     }
